@@ -55,6 +55,21 @@ public class GameTests
                 TapCell(k / 4, k % 4);
     }
 
+    /// <summary>Runs Generator.Start after each setup; gives the most coloured cells and adds the colours seen.</summary>
+    static int Patterns(int runs, System.Action setup, HashSet<int> seen)
+    {
+        int most = 0;
+        for (int run = 0; run < runs; run++)
+        {
+            setup();
+            generator.Start();
+            int[] cells = generator.array3.Cast<int>().Where(c => c != 1).ToArray();
+            most = System.Math.Max(most, cells.Length);
+            seen.UnionWith(cells);
+        }
+        return most;
+    }
+
     [Fact]
     public void StartScreenShowsTheBestLevelAndStartBeginsTheCountdown()
     {
@@ -200,16 +215,8 @@ public class GameTests
     [InlineData(6, 3, new[] { 2, 3, 4 })]
     public void EachLevelPlacesItsSquaresInItsColours(int level, int squares, int[] colours)
     {
-        int most = 0;
         HashSet<int> seen = new HashSet<int>();
-        for (int run = 0; run < 300; run++)
-        {
-            menu.nomerurovnya = level - 1;
-            generator.Start();
-            int[] cells = generator.array3.Cast<int>().Where(c => c != 1).ToArray();
-            most = System.Math.Max(most, cells.Length);
-            seen.UnionWith(cells);
-        }
+        int most = Patterns(300, () => menu.nomerurovnya = level - 1, seen);
 
         Assert.Equal(squares, most);
         Assert.Equal(colours, seen.OrderBy(c => c));
@@ -219,15 +226,8 @@ public class GameTests
     public void LevelsPast45KeepTheLastRow()
     {
         menu.nomerurovnya = 44;
-        int most = 0;
         HashSet<int> seen = new HashSet<int>();
-        for (int run = 0; run < 100; run++)
-        {
-            generator.Start();
-            int[] cells = generator.array3.Cast<int>().Where(c => c != 1).ToArray();
-            most = System.Math.Max(most, cells.Length);
-            seen.UnionWith(cells);
-        }
+        int most = Patterns(100, () => { }, seen);
 
         Assert.True(most >= 10);
         Assert.Equal(new[] { 2, 3, 4 }, seen.OrderBy(c => c));
