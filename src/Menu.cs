@@ -8,6 +8,7 @@ using System.Collections;
 /// </summary>
 public class Menu : MonoBehaviour {
     bool s = false;
+    bool reloading = false;
     float k1, k2;
     public int nomerurovnya;
     public GameObject txt;
@@ -93,7 +94,11 @@ public class Menu : MonoBehaviour {
                 {
                     Config.Save(nomerurovnya);
                 }
-                StartCoroutine("asd");
+                if (reloading == false)
+                {
+                    reloading = true;
+                    StartCoroutine("asd");
+                }
             }
         }
     }
