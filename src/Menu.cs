@@ -7,7 +7,7 @@ using System.Collections;
 /// Generator.Start advances.
 /// </summary>
 public class Menu : MonoBehaviour {
-    bool s = false;
+    bool started = false;
     bool reloading = false;
     float k1, k2;
     public int nomerurovnya;
@@ -19,17 +19,17 @@ public class Menu : MonoBehaviour {
     public Texture level = new Texture();
 	GUIStyle a = new GUIStyle();
 	public Font f = new Font();
-    private int score = 1;
+    private int bestLevel = 1;
     void Start()
     {
-        score = Config.Load();
-        GameObject.Find("txtHS").GetComponent<TextMesh>().text = "LEVEL " + score.ToString();
+        bestLevel = Config.Load();
+        GameObject.Find("txtHS").GetComponent<TextMesh>().text = "LEVEL " + bestLevel.ToString();
 		k2 = Screen.height/480.0f;
         k1 = Screen.width/320.0f;
 
     }
 
-    IEnumerator asd()
+    IEnumerator ReloadLevel()
     {
         yield return new WaitForSeconds(3);
         Application.LoadLevel(0);
@@ -38,7 +38,7 @@ public class Menu : MonoBehaviour {
     void Update()
     {
         // The countdown runs only after the start button has been pressed.
-        if (s == true)
+        if (started == true)
         {
             time = time - Time.deltaTime;
         }
@@ -47,7 +47,7 @@ public class Menu : MonoBehaviour {
 			txt.renderer.material.color = Color.red;
             // time % 0.5 runs from 0 to 0.5, so the text pulses between scale 1.0 and 1.5 every
             // half second.
-            txt.transform.localScale = new Vector3(1f + (time % 0.5f) * 1f, 1f + (time % 0.5f) * 1f, 1f);
+            txt.transform.localScale = new Vector3(1f + time % 0.5f, 1f + time % 0.5f, 1f);
 		}
 		if (time <= 0)
 		{
@@ -60,12 +60,12 @@ public class Menu : MonoBehaviour {
 	void OnGUI()
     {
 		GUI.skin.font = f;
-        if (s == false)
+        if (started == false)
         {
             // Centres the button horizontally; it is 160 design pixels wide, scaled by k1.
-            if (GUI.Button(new Rect(Screen.width / 2f - k1 * (80.0f*2/2), Screen.height / 2f - 40.0f, k1 * (80.0f * 2), k2 * 80.0f), start))
+            if (GUI.Button(new Rect(Screen.width / 2f - k1 * 80.0f, Screen.height / 2f - 40.0f, k1 * 160.0f, k2 * 80.0f), start))
             {
-                s = true;
+                started = true;
                 ((Generator)Camera.mainCamera.gameObject.GetComponent("Generator")).enabled = true;
                 // This relies on the camera at index 2 of allCameras being the one to remove.
                 DestroyImmediate(Camera.allCameras[2].gameObject);
@@ -87,17 +87,16 @@ public class Menu : MonoBehaviour {
             {
 				GameObject.Find("txtLvl").GetComponent<TextMesh>().text =string.Empty;
                 txt.GetComponent<TextMesh>().text = "GAME OVER";
-                int Getlevel = Config.Load();
                 // Only a higher level overwrites the saved best. This branch runs on every OnGUI
                 // call until the scene reloads 3 seconds later.
-                if (Getlevel < nomerurovnya)
+                if (Config.Load() < nomerurovnya)
                 {
                     Config.Save(nomerurovnya);
                 }
                 if (reloading == false)
                 {
                     reloading = true;
-                    StartCoroutine("asd");
+                    StartCoroutine("ReloadLevel");
                 }
             }
         }
