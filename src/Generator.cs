@@ -12,7 +12,7 @@ public class Generator : MonoBehaviour
     /// </summary>
     private float k1;
     private float k2;
-    private int randomnoe;
+    private int randomValue;
     public Texture white = new Texture();
     public Texture red = new Texture();
     public Texture green = new Texture();
@@ -25,16 +25,16 @@ public class Generator : MonoBehaviour
     private Texture[] BTN = new Texture[16];
 
     int[] LVL = new int[0];
-    int NomberOfStolbca = -1;
-    int NomberOfStroki = -1;
-    int NomberOfColor = -1;
-    int NomberOfLVL = 1; // Текущий номер уровня 
+    int NumberOfColumn = -1;
+    int NumberOfRow = -1;
+    int NumberOfColor = -1;
+    int NumberOfLevel = 1; // Текущий номер уровня 
     // Характеристики уровней: первый параметр - число квадратиков; второй - количество цветов в нем
-    private int[] lvl1 = { 1, 2 };
     /// <summary>
     /// Each pair is {squares placed, colours used}. Squares are drawn with replacement, so fewer
     /// distinct cells may change than the first number says. Level 45 is the last entry.
     /// </summary>
+    private int[] lvl1 = { 1, 2 };
     private int[] lvl2 = { 2, 2 };
     private int[] lvl3 = { 2, 3 };
     private int[] lvl4 = { 3, 2 };
@@ -102,10 +102,10 @@ public class Generator : MonoBehaviour
         ((Menu)Camera.mainCamera.gameObject.GetComponent("Menu")).nomerurovnya++; // Увеличиваем номер уровня на 1
         // The level counter lives in Menu. Each call to Start advances it by one and then uses the
         // new value.
-        NomberOfLVL = ((Menu)Camera.mainCamera.gameObject.GetComponent("Menu")).nomerurovnya; // И присваиваем текущему уровню
+        NumberOfLevel = ((Menu)Camera.mainCamera.gameObject.GetComponent("Menu")).nomerurovnya; // И присваиваем текущему уровню
 
         // A level above 45 matches no case, so LVL keeps whatever it held before.
-        switch (NomberOfLVL)
+        switch (NumberOfLevel)
         {
             case 1:
                 LVL = lvl1;
@@ -249,39 +249,39 @@ public class Generator : MonoBehaviour
         {
             // Random.Range with int arguments excludes the upper bound, so row and column are
             // 0..3.
-            NomberOfStroki = Random.Range(0, 4);
-            NomberOfStolbca = Random.Range(0, 4);
+            NumberOfRow = Random.Range(0, 4);
+            NumberOfColumn = Random.Range(0, 4);
             // This gives 101 possible values, 0..100.
-            randomnoe = Random.Range(0, 101);
+            randomValue = Random.Range(0, 101);
 
             if (LVL[1] == 2)
             {
                 // With two colours, only 0 and 100 give white (2 of 101); everything else is red.
                 // A white square looks the same as an untouched cell.
-                if (randomnoe % 100 == 0)
+                if (randomValue % 100 == 0)
                 {
-                    NomberOfColor = 1;
+                    NumberOfColor = 1;
                 }
                 else
                 {
-                    NomberOfColor = 2;
+                    NumberOfColor = 2;
                 }
             }
             if (LVL[1] == 3)
             {
                 // With three colours, the 11 multiples of 10 give white. The other multiples of 3
                 // (30 values) give red, and the remaining 60 give green.
-                if (randomnoe % 10 == 0)
+                if (randomValue % 10 == 0)
                 {
-                    NomberOfColor = 1;
+                    NumberOfColor = 1;
                 }
-                else if (randomnoe % 3 == 0)
+                else if (randomValue % 3 == 0)
                 {
-                    NomberOfColor = 2;
+                    NumberOfColor = 2;
                 }
                 else
                 {
-                    NomberOfColor = 3;
+                    NumberOfColor = 3;
                 }
             }
             if (LVL[1] == 4)
@@ -289,27 +289,27 @@ public class Generator : MonoBehaviour
                 // With four colours, the 12 multiples of 9 give white. Multiples of 8 that are not
                 // multiples of 9 (11 values) give red. Multiples of 7 left after that (12 values)
                 // give green, and the other 66 give blue.
-                if (randomnoe % 9 == 0)
+                if (randomValue % 9 == 0)
                 {
-                    NomberOfColor = 1;
+                    NumberOfColor = 1;
                 }
-                else if (randomnoe % 8 == 0)
+                else if (randomValue % 8 == 0)
                 {
-                    NomberOfColor = 2;
+                    NumberOfColor = 2;
                 }
-                else if (randomnoe % 7 == 0)
+                else if (randomValue % 7 == 0)
                 {
-                    NomberOfColor = 3;
+                    NumberOfColor = 3;
                 }
                 else
                 {
-                    NomberOfColor = 4;
+                    NumberOfColor = 4;
                 }
             }
 
                 // When two squares land on the same cell, the later colour overwrites the earlier
                 // one.
-                array3[NomberOfStroki,NomberOfStolbca] = NomberOfColor;
+                array3[NumberOfRow,NumberOfColumn] = NumberOfColor;
                 // Запись в матрицу массива 
 
         }
