@@ -8,12 +8,13 @@ using System.Collections;
 public class test_1 : MonoBehaviour {
 
     /// <summary>
-    /// v reaches 16 only when every cell matches, because any mismatch returns early.
+    /// Counts the matching cells: it reaches 16 only when every cell matches, because any mismatch
+    /// returns early.
     /// </summary>
-    int v =0; //Счетчик. Если нажал все элемент массива - проверил через Generator 
+    int matches =0; //Счетчик. Если нажал все элемент массива - проверил через Generator 
     float k1;
     float k2;
-    private Color morganie;
+    private Color flashColor;
     public Texture white = new Texture();
     public Texture red = new Texture();
     public Texture green = new Texture();
@@ -70,14 +71,14 @@ public class test_1 : MonoBehaviour {
     /// Flashes the background of both cameras: 0.3 s in the chosen colour, then 0.3 s black. It
     /// stops after 3 cycles (i &gt; 2), about 1.8 s in total.
     /// </summary>
-    IEnumerator Morganie()
+    IEnumerator Flash()
     {
         int i = 0; 
         while (true)
         {
-            Camera.mainCamera.backgroundColor = morganie;
+            Camera.mainCamera.backgroundColor = flashColor;
             // This relies on the camera at index 1 of allCameras being the second visible one.
-            Camera.allCameras[1].backgroundColor = morganie;
+            Camera.allCameras[1].backgroundColor = flashColor;
             yield return new WaitForSeconds(0.3f);
             Camera.mainCamera.backgroundColor = Color.black;
             Camera.allCameras[1].backgroundColor = Color.black;
@@ -540,7 +541,7 @@ public class test_1 : MonoBehaviour {
             // This takes a reference, not a copy. Generator.Start assigns a new array, so the
             // reference keeps pointing at the old pattern until the next check.
             array2 = ((Generator)Camera.mainCamera.gameObject.GetComponent("Generator")).array3;
-            v = 0;
+            matches = 0;
             for (int i = 0; i < 4; i++)
                 for (int j = 0; j < 4; j++) // Произвести проверку
                 {
@@ -548,16 +549,16 @@ public class test_1 : MonoBehaviour {
                     // kept so the answer can be corrected and checked again.
                     if (array[i, j] != array2[i, j]) // Если какой-то цвет отличается, то заново то, что у нас есть на поле
                     {
-                        morganie = Color.red; 
-                        StartCoroutine("Morganie");
+                        flashColor = Color.red; 
+                        StartCoroutine("Flash");
                         return;
                     }
-                    v++;
+                    matches++;
                 }
             // On success, the timer goes back to 60 and control returns to Generator. Start is
             // called directly because re-enabling the component does not run Start again. The grid
             // is then cleared for the next level.
-            if (v == 16) //Если все цвета верные, то значит пройден логически, переходим на другой логически
+            if (matches == 16) //Если все цвета верные, то значит пройден логически, переходим на другой логически
             {
                 ((Menu)Camera.mainCamera.gameObject.GetComponent("Menu")).time = 60;
                     ((test_1)Camera.mainCamera.gameObject.GetComponent("test_1")).enabled = false;
