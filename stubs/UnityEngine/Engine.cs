@@ -57,9 +57,9 @@ namespace UnityEngine
             Time.deltaTime = deltaTime;
             time += deltaTime;
             foreach (MonoBehaviour behaviour in Behaviours())
-                if (behaviour.enabled && !behaviour.started)
+                if (behaviour.enabled && !behaviour.startRun)
                 {
-                    behaviour.started = true;
+                    behaviour.startRun = true;
                     Call(behaviour, "Start");
                 }
             foreach (MonoBehaviour behaviour in Behaviours())
@@ -85,7 +85,7 @@ namespace UnityEngine
         static void OnGUI()
         {
             foreach (MonoBehaviour behaviour in Behaviours())
-                if (behaviour.enabled && behaviour.started && !behaviour.destroyed)
+                if (behaviour.enabled && behaviour.startRun && !behaviour.destroyed)
                     Call(behaviour, "OnGUI");
         }
 

@@ -37,7 +37,7 @@ namespace UnityEngine
 
     public class MonoBehaviour : Behaviour
     {
-        internal bool started;
+        internal bool startRun;
 
         /// <summary>Runs the named method (private too) at once up to its first yield.</summary>
         public void StartCoroutine(string methodName)
